@@ -302,6 +302,28 @@ namespace configCM
 			
 			return breturn;
 		}
+
+		/// <summary>
+		/// Copies one form from the install folder into the form folder, over an older copy there.
+		/// Returns false when it could not be copied; the callers show the message.
+		/// </summary>
+		private bool copyAForm( string formName )
+		{
+			// pass back if OK
+			bool
+				breturn = true;
+
+			try
+			{
+				File.Copy( Path.Combine( cmConfig.getInstallFld(), formName ),
+					Path.Combine( svLytecFormDir, formName ), true );
+			}
+			catch
+			{
+				breturn = false;
+			}
+			return breturn;
+		}
 	    		
 		/// <summary>
 		/// Every caption gets the same prefix, so messages can be traced to this page.
@@ -330,9 +352,8 @@ namespace configCM
 			} 
 			else 
 			{ 
-				// There is no space before "does", so the message runs straight on from the path.
 				showAMessage( "Form Directory: " + svLytecFormDir
-					+ "does not exist.  Select another folder.",
+					+ " does not exist.  Select another folder.",
 				  "Lytec Form Directory not found" );
 			}
 			return breturn;
