@@ -331,12 +331,7 @@ namespace configCM
 		private void showAMessage( string message, string caption  )
 		{
 			caption = "GetFormFolder Dialog: " + caption;
-			MessageBoxButtons buttons =
-				MessageBoxButtons.OK;
-			DialogResult result;
-
-			result =
-				MessageBox.Show( message, caption, buttons );
+			MessageBox.Show( message, caption, MessageBoxButtons.OK );
 		}
 
 		private bool ValidateFormDir()
